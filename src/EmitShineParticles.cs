@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EmitShineParticles : Singleton<EmitShineParticles> {
+
+	public void EmitTheParticles() {
+		GetComponent<ParticleSystem>().Play();
+	}
+}

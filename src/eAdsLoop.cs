@@ -1,0 +1,5 @@
+public enum eAdsLoop {
+	MAINMENU,
+	GAMEOVER,
+	INCENTIVIZED
+}
