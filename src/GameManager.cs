@@ -61,6 +61,12 @@ public class GameManager :Singleton<GameManager> {
 		}
 	}
 
+	void OnApplicationPause(bool pauseStatus)
+	{
+		if (pauseStatus)
+			ScheduleLocalNotification();
+	}
+
 	void ScheduleLocalNotification()
 	{
         string[] messages = new string[]{

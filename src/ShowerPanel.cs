@@ -85,8 +85,7 @@ public class ShowerPanel : BasePanel
     }
 
     /// <summary>
-    /// Enables the named grid item (collider, tween, full colour) and disables the previous one,
-    /// except Shower, which disables index 0, not BodyWash.
+    /// Enables the named grid item (collider, tween, full colour) and disables the previous one.
     /// </summary>
     public void ActiveNextCleaningItem(string name)
     {
@@ -113,8 +112,8 @@ public class ShowerPanel : BasePanel
                 gridItems[2].GetComponent<TweenScale>().enabled = true;
                 gridItems[2].GetComponent<UITexture>().color = Color.white;
                 
-                gridItems[0].GetComponent<BoxCollider>().enabled = false;
-                gridItems[0].GetComponent<TweenScale>().enabled = false;
+                gridItems[1].GetComponent<BoxCollider>().enabled = false;
+                gridItems[1].GetComponent<TweenScale>().enabled = false;
 
                 break;
 

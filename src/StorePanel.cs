@@ -4,10 +4,6 @@ using System.Collections.Generic;
 public class StorePanel : BasePanel
 {
     #region Private Variables
-    /// <summary>
-    /// Filled only in Awake as an empty list, so Start's loop runs zero times and the category
-    /// handlers find index 0 out of range.
-    /// </summary>
     private List<BaseItem> categoriesList;
 
     #region IAP Variables
@@ -20,6 +16,8 @@ public class StorePanel : BasePanel
 	void Awake()
 	{
 		categoriesList = new List<BaseItem>();
+		for (int i = 0; i < 3; i++)
+			categoriesList.Add(new BaseItem(i.ToString(), "Category", BaseItem.CurrencyType.Default, 0, true));
 	}
 
 	public UIButton buyButton;
@@ -120,6 +118,7 @@ public class StorePanel : BasePanel
 
     public void OnRestoreButtonClicked()
     {
+        InAppPurchases.Instance.RestorePurchases();
     }
 
 }
