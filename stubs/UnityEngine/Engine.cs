@@ -102,7 +102,7 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 			time = 0;
 			Time.timeScale = 1;
-			AudioListener.volume = 1;
+			AudioListener.current = 1;
 			Screen.current = ScreenOrientation.LandscapeLeft;
 		}
 	}

@@ -52,16 +52,16 @@ namespace UnityEngine
 
 	public static class AudioListener
 	{
-		static float _volume = 1;
+		internal static float current = 1;
 
 		public static float volume
 		{
-			get { return _volume; }
+			get { return current; }
 			set
 			{
-				if (value != _volume)
+				if (value != current)
 					Debug.Log("[sound] volume " + value);
-				_volume = value;
+				current = value;
 			}
 		}
 	}
