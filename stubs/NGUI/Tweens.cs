@@ -4,7 +4,7 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1;
-	public float factor;
+	float factor;
 	int direction = 1;
 
 	public void PlayForward()

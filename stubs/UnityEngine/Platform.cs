@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float timeScale = 1;
-		public static float time { get { return (float)Engine.time; } }
 	}
 
 	public enum ScreenOrientation

@@ -11,7 +11,7 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
-		public Transform parent { get { return _parent; } set { SetParent(value); } }
+		public Transform parent { get { return _parent; } }
 
 		public void SetParent(Transform value)
 		{
@@ -25,8 +25,6 @@ namespace UnityEngine
 			else
 				Engine.roots.Add(gameObject);
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index)
 		{
