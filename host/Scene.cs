@@ -199,7 +199,6 @@ public static class Scene
 		}
 		string[] tools = { "ToothBrushTool", "ShowerTool", "BodyWashTool", "SpongeTool", "ShampooTool", "TowelTool" };
 		shower.cleaningItems = System.Array.ConvertAll(tools, tool => Obj(tool, root, false));
-		shower.settings = Obj("Settings", root);
 		shower.nextBtn = Obj("NextButton", root, false);
 	}
 
@@ -218,7 +217,6 @@ public static class Scene
 		bag.thinkingBubble = Obj("ThinkingBubble", root);
 		Idle<TweenScale>(bag.thinkingBubble);
 		bag.tapGesture = Obj("TapGesture", root);
-		Obj("NextButton", root);
 	}
 
 	static void DressupPanel()

@@ -75,21 +75,12 @@ public class UIButton : MonoBehaviour
 }
 
 /// <summary>
-/// Reveals its label's text a few characters a second.
+/// The reveal itself is rendering, which is not rebuilt; the scripts only restart it.
 /// </summary>
 public class TypewriterEffect : MonoBehaviour
 {
-	public float charsPerSecond = 20;
-	public float shown;
-
 	public void ResetToBeginning()
 	{
-		shown = 0;
-	}
-
-	void Update()
-	{
-		shown += charsPerSecond * Time.deltaTime;
 	}
 }
 
