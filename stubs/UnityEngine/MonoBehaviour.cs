@@ -1,4 +1,4 @@
-// Stand-in for Unity's MonoBehaviour: messages found by reflection, coroutines, Invoke and InvokeRepeating on scaled time.
+// Stand-in for Unity's MonoBehaviour: messages found by reflection, coroutines, Invoke and InvokeRepeating on scaled time, and stopping them by name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -53,7 +53,12 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName)
 		{
-			StartCoroutine((IEnumerator)SendMessage(methodName));
+			Step(new Routine { steps = (IEnumerator)SendMessage(methodName), method = methodName });
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			routines.RemoveAll(routine => routine.method == methodName);
 		}
 
 		public void StartCoroutine(IEnumerator routine)
@@ -80,6 +85,11 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			invokes.Add(new Routine { method = methodName, at = Engine.time + time, repeat = repeatRate });
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			invokes.RemoveAll(invoke => invoke.method == methodName);
 		}
 
 		internal void RunDue()
