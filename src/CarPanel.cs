@@ -148,6 +148,11 @@ public class CarPanel : BasePanel {
 		time = int.Parse (secs.text);
 		while (time > 0) {
 			yield return new WaitForSeconds (1f);
+			// A hurdle hides the clock: the countdown and the cheese stop, and the run is not played.
+			if (!clock.activeSelf) {
+				CancelInvoke ("OnCheeseReactivate");
+				yield break;
+			}
 			time = int.Parse (secs.text);
 			time = time - 1;
 			secs.text = time.ToString ();
