@@ -196,7 +196,7 @@ public class Conversation1Panel : BasePanel {
 			momDialog.SetActive (false);
 			momDialog.SetActive (true);
 			momDialog.GetComponent<TweenScale> ().PlayForward ();
-			momText.text = "So get up and ready for your school.";
+			momText.text = "So get up and get ready for your school.";
 			momTypeWriterLabel.gameObject.SetActive (false);
 
 			yield return new WaitForSeconds (1f);
