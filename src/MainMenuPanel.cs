@@ -9,7 +9,7 @@ public class MainMenuPanel : BasePanel
     public TweenScale[] logo;
 
     /// <summary>
-    /// Starts true to match the sound-on state; it is not set from AudioListener.volume in Start.
+    /// True while the sound is on; Start sets it from AudioListener.volume.
     /// </summary>
     bool isPressed = true;
 
@@ -20,10 +20,11 @@ public class MainMenuPanel : BasePanel
         Screen.orientation = ScreenOrientation.LandscapeLeft;
         GameManager.Instance.lastPlayed = GameNavigationController.GameState.MainMenu;
 
-        // The icons follow the real volume, but isPressed does not, so after a muted start the
-        // first tap sets volume to 0 again.
+        // The icons and isPressed follow the real volume, so after a muted start the first tap
+        // unmutes.
         if (AudioListener.volume == 0)
         {
+            isPressed = false;
             soundOff.SetActive(true);
             soundOn.SetActive(false);
         }
