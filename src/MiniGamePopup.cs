@@ -36,7 +36,9 @@ public class MiniGamePopup : MonoBehaviour {
 	
 	public void OnMinimizeClicked()
 	{
-		// The maximize button returns after one second, while the popup's reverse tween runs.
+		// The maximize button returns after one second, while the popup's reverse tween runs. A
+		// popup gesture still pending from the maximize is dropped.
+		StopCoroutine("OnPopupGestureActive");
 		StartCoroutine("ActivateGesture");
 		popup.PlayReverse();
 		maximizeBtn.GetComponent<UI2DSpriteAnimation>().enabled = true;
