@@ -271,8 +271,8 @@ public class SoundManager : Singleton<SoundManager>
     public void PlayMuteSound()
     {
         isSound = false;
-        // Only the main source is muted. Sounds on inGameLoopAudioSource stay audible.
         myAudioSource.mute = true;
+        inGameLoopAudioSource.mute = true;
     }
 
     // Callback for the UI Buttons to unmute the  game sound
@@ -280,5 +280,6 @@ public class SoundManager : Singleton<SoundManager>
     {
         isSound = true;
         myAudioSource.mute = false;
+        inGameLoopAudioSource.mute = false;
     }
 }

@@ -349,7 +349,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Sound_EveryPlaySoundPlaysItsClipCreamStopsTheLoopAndMuteTakesTheMainSource()
+	public void Sound_EveryPlaySoundPlaysItsClipCreamStopsTheLoopAndMuteTakesBothSources()
 	{
 		using Game game = new Game();
 		foreach (MethodInfo play in typeof(SoundManager).GetMethods().Where(m => m.Name.StartsWith("Play") && m.Name.EndsWith("Sound") && !m.Name.Contains("Mute")))
@@ -358,10 +358,10 @@ public class JobTests
 		string said = game.Do("SoundManager.PlayShowerSound", "SoundManager.PlaySoapSound", "SoundManager.PlayCreamApplySound");
 		Assert.EndsWith("[sound] Play soapSound\n[sound] Stop soapSound\n[sound] Play creamApplySound", said.Trim());
 		Assert.Equal("creamApplySound", sound.inGameLoopAudioSource.clip.name);
-		Assert.Equal("[sound] mute on", game.Do("SoundManager.PlayMuteSound").Trim());
+		Assert.Equal("[sound] mute on\n[sound] mute on", game.Do("SoundManager.PlayMuteSound").Trim());
 		Assert.True(sound.GetComponent<AudioSource>().mute);
-		Assert.False(sound.inGameLoopAudioSource.mute);
-		Assert.Equal("[sound] mute off", game.Do("SoundManager.PlayUnMuteSound").Trim());
+		Assert.True(sound.inGameLoopAudioSource.mute);
+		Assert.Equal("[sound] mute off\n[sound] mute off", game.Do("SoundManager.PlayUnMuteSound").Trim());
 	}
 
 	[Fact]
