@@ -31,16 +31,16 @@ public static class DataProvider
     public static Dictionary<string, BaseItem> GetPantsDictionary()
     {
 
-        Dictionary<string, BaseItem> panstDictionary = new Dictionary<string, BaseItem>();
+        Dictionary<string, BaseItem> pantsDictionary = new Dictionary<string, BaseItem>();
 
-        panstDictionary.Add("0", new BaseItem("0", "Pants", BaseItem.CurrencyType.Default, 0, false));
-        panstDictionary.Add("1", new BaseItem("1", "Pants", BaseItem.CurrencyType.Default, 0, false));
-        panstDictionary.Add("2", new BaseItem("2", "Pants", BaseItem.CurrencyType.Default, 0, true));
-        panstDictionary.Add("3", new BaseItem("3", "Pants", BaseItem.CurrencyType.Default, 0, true));
-        panstDictionary.Add("4", new BaseItem("4", "Pants", BaseItem.CurrencyType.Default, 0, true));
-        panstDictionary.Add("5", new BaseItem("5", "Pants", BaseItem.CurrencyType.Default, 0, false));
+        pantsDictionary.Add("0", new BaseItem("0", "Pants", BaseItem.CurrencyType.Default, 0, false));
+        pantsDictionary.Add("1", new BaseItem("1", "Pants", BaseItem.CurrencyType.Default, 0, false));
+        pantsDictionary.Add("2", new BaseItem("2", "Pants", BaseItem.CurrencyType.Default, 0, true));
+        pantsDictionary.Add("3", new BaseItem("3", "Pants", BaseItem.CurrencyType.Default, 0, true));
+        pantsDictionary.Add("4", new BaseItem("4", "Pants", BaseItem.CurrencyType.Default, 0, true));
+        pantsDictionary.Add("5", new BaseItem("5", "Pants", BaseItem.CurrencyType.Default, 0, false));
 
-        return panstDictionary;
+        return pantsDictionary;
     }
 
     public static Dictionary<string, BaseItem> GetShoesDictionary()
