@@ -65,10 +65,10 @@ public class UIViewport : MonoBehaviour
 
 				// The orthographic size shrinks with the viewport's share of screen height. With
 				// fullSize 1 and height 0.6, the size is 0.6.
-				float aspect = fullSize * rect.height;
+				float size = fullSize * rect.height;
 
 				if (rect != mCam.rect) mCam.rect = rect;
-				if (mCam.orthographicSize != aspect) mCam.orthographicSize = aspect;
+				if (mCam.orthographicSize != size) mCam.orthographicSize = size;
 				mCam.enabled = true;
 			}
 			else
