@@ -44,13 +44,10 @@ public class CarPanel : BasePanel {
     /// </summary>
     private void OnCheeseReactivate()
     {
-        int index1 = 0;
-        int index2 = 0;
+        int first = UnityEngine.Random.Range(0, 3);
+        int last = UnityEngine.Random.Range(3, 10);
 
-        index1 = UnityEngine.Random.Range(0, 3);
-        index2 = UnityEngine.Random.Range(3, 10);
-
-        for (int i = index1; i <= index2; i++)
+        for (int i = first; i <= last; i++)
         {
             cheese[i].SetActive(true);
         }
