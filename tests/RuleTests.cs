@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on, where the game's code branches or can go wrong.
+/// The rules the gameplay rests on, where the game's code branches or can go wrong.
 /// </summary>
 public class RuleTests
 {

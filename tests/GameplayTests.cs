@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, played on the host's scene with the host's commands.
+/// One test for each part of the game, played on the host's scene with the host's commands.
 /// </summary>
-public class JobTests
+public class GameplayTests
 {
 	[Fact]
 	public void Boot_FirstLaunchShowsConsentAndStoredConsentGoesStraightToMainMenu()
